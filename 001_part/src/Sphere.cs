@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Sphere : MonoBehaviour {
+
+	public bool pressiPhoneShootButton, pressiPhoneShootButtonEnded;
+}
