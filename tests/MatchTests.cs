@@ -139,6 +139,7 @@ public class MatchTests : Scene
 		Assert.Equal(1, Time.timeScale);
 
 		TouchAt(TouchPhase.Began, 5, 5);
+		Assert.Same(pressed, pause.level_guitexture.texture);
 		TouchAt(TouchPhase.Ended, 50, 50);
 		Assert.Equal(1, Time.timeScale);
 		Assert.Same(normal, pause.level_guitexture.texture);

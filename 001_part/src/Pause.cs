@@ -9,7 +9,7 @@ public class Pause : MonoBehaviour
 	public AudioClip click_Pause_statusSound;
 	public GameObject window_pause,pauseBtn,SoundBtn,window_help,
 	window_warning_mainmenu,window_warning_replay;
-	int r,normal,selector;
+	int r,normal,selector = 1;
 	public static int offset;
 	Touch touch;
 	
