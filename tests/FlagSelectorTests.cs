@@ -108,6 +108,7 @@ public class FlagSelectorTests : Scene
 		Texture2D before = shown.texture;
 
 		Click(arrow);
+		Assert.Equal(1, flag.resets);
 		Assert.True(slider.IsPlaying(slideOut));
 		Engine.Frame(0.1f);
 		Assert.Same(before, shown.texture);

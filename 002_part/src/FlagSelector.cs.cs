@@ -314,9 +314,9 @@ public class FlagSelector : MonoBehaviour
 						}
 					}
 					
-					// This branch does not send resetflage, unlike the other three.
 					state_oppont = click_statess_oppont.up;
 					PlayerPrefs.SetInt("oppentsteam",op_flage_no);
+					GameObject.Find("flag").SendMessage("resetflage");
 					GameObject.Find("selectionmenu/opponent").GetComponent<Animation>().Play("opponent_out");
 				}
 			}
