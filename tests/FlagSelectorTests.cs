@@ -20,9 +20,7 @@ public class FlagSelectorTests : Scene
 
 	FlagSelector Arrow(click_statess type)
 	{
-		GameObject button = new GameObject(type.ToString());
-		button.AddComponent<AudioSource>();
-		FlagSelector arrow = button.AddComponent<FlagSelector>();
+		FlagSelector arrow = Sound<FlagSelector>(type.ToString());
 		arrow.BtnType = type;
 		arrow.playerflages_guitexture = playerFlag;
 		arrow.oppontflages_guitexture = opponentFlag;

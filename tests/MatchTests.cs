@@ -78,11 +78,9 @@ public class MatchTests : Scene
 
 	Pause Button(Pause.Pause_status type)
 	{
-		GameObject button = new GameObject(type.ToString());
-		button.AddComponent<AudioSource>();
-		Pause pause = button.AddComponent<Pause>();
+		Pause pause = Sound<Pause>(type.ToString());
 		pause.Pause_statusType = type;
-		pause.level_guitexture = button.AddComponent<GUITexture>();
+		pause.level_guitexture = pause.gameObject.AddComponent<GUITexture>();
 		pause.level_guitexture.pixelInset = new Rect(0, 0, 10, 10);
 		pause.level_tex2d = new[] { normal, pressed };
 		pause.window_pause = windowPause;
@@ -153,11 +151,9 @@ public class MatchTests : Scene
 
 	Warning Confirm(Warning.warnignbtn type)
 	{
-		GameObject button = new GameObject(type.ToString());
-		button.AddComponent<AudioSource>();
-		Warning warning = button.AddComponent<Warning>();
+		Warning warning = Sound<Warning>(type.ToString());
 		warning.warnignbtnType = type;
-		warning.level_guitexture = button.AddComponent<GUITexture>();
+		warning.level_guitexture = warning.gameObject.AddComponent<GUITexture>();
 		warning.level_tex2d = new[] { normal, pressed };
 		warning.window_pause = windowPause;
 		warning.window_warning = warningReplay;

@@ -3,13 +3,6 @@ using Xunit;
 
 public class MenuTests : Scene
 {
-	static AudioSource Music<T>() where T : Component, new()
-	{
-		GameObject music = new GameObject("music");
-		music.AddComponent<T>();
-		return music.AddComponent<AudioSource>();
-	}
-
 	[Fact]
 	public void TournamentButtonsShowOnlyOnceATeamIsSelected()
 	{
@@ -27,7 +20,7 @@ public class MenuTests : Scene
 	[Fact]
 	public void MenuMusicSeedsTheSettingsOnTheFirstRunAndPlays()
 	{
-		AudioSource music = Music<MusicController>();
+		AudioSource music = Sound<MusicController>("music").GetComponent<AudioSource>();
 		Engine.Frame(0.1f);
 		Assert.Equal(1, PlayerPrefs.GetInt("sound"));
 		Assert.Equal(1, PlayerPrefs.GetInt("Music"));
@@ -41,7 +34,7 @@ public class MenuTests : Scene
 	public void MenuMusicKeepsSettingsOnceStoredAndMusicOffStopsOnlyWhenMusicIs0()
 	{
 		PlayerPrefs.SetInt("sound", 0);
-		AudioSource music = Music<MusicController>();
+		AudioSource music = Sound<MusicController>("music").GetComponent<AudioSource>();
 		Engine.Frame(0.1f);
 		Assert.False(PlayerPrefs.HasKey("Music"));
 		Assert.False(music.isPlaying);
@@ -109,7 +102,7 @@ public class MenuTests : Scene
 	public void StageOneMusicFollowsTheSettingAtOnce()
 	{
 		PlayerPrefs.SetInt("Music", 1);
-		AudioSource music = Music<MusicController2>();
+		AudioSource music = Sound<MusicController2>("music").GetComponent<AudioSource>();
 		Engine.Frame(0.1f);
 		Assert.True(music.isPlaying);
 		PlayerPrefs.SetInt("Music", 0);
@@ -124,7 +117,7 @@ public class MenuTests : Scene
 	public void LaterStagesStartTheMusicAfter5_85Seconds()
 	{
 		PlayerPrefs.SetInt("Music", 1);
-		AudioSource music = Music<MusicController2>();
+		AudioSource music = Sound<MusicController2>("music").GetComponent<AudioSource>();
 		music.GetComponent<MusicController2>().is_stage_1_sound = false;
 		music.Play();
 		Engine.Frame(0.1f);

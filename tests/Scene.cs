@@ -29,6 +29,16 @@ public abstract class Scene
 		return new GameObject(name).AddComponent<T>();
 	}
 
+	/// <summary>
+	/// A button or music object: the script with the AudioSource that it plays through.
+	/// </summary>
+	protected static T Sound<T>(string name) where T : Component, new()
+	{
+		GameObject o = new GameObject(name);
+		o.AddComponent<AudioSource>();
+		return o.AddComponent<T>();
+	}
+
 	protected static void Click(Component button)
 	{
 		button.gameObject.SendMessage("OnMouseEnter");
