@@ -12,7 +12,7 @@ public class MusicController2 : UnityEngine.MonoBehaviour
 
     public virtual void Start()
     {
-        ((UnityEngine.AudioSource)((UnityEngine.Component)this).GetComponent(typeof(UnityEngine.AudioSource))).Stop();
+        GetComponent<UnityEngine.AudioSource>().Stop();
         StartCoroutine(music_on());
     }
 
@@ -23,9 +23,9 @@ public class MusicController2 : UnityEngine.MonoBehaviour
             // Only a saved value of exactly 1 plays; a missing key reads as 0, so the music stays
             // off.
             if (UnityEngine.PlayerPrefs.GetInt("Music") == 1)
-                ((UnityEngine.AudioSource)((UnityEngine.Component)this).GetComponent(typeof(UnityEngine.AudioSource))).Play();
+                GetComponent<UnityEngine.AudioSource>().Play();
             else
-                ((UnityEngine.AudioSource)((UnityEngine.Component)this).GetComponent(typeof(UnityEngine.AudioSource))).Stop();
+                GetComponent<UnityEngine.AudioSource>().Stop();
         }
         else
         {
@@ -33,9 +33,9 @@ public class MusicController2 : UnityEngine.MonoBehaviour
             // from Start until then.
             yield return new UnityEngine.WaitForSeconds(5.85f);
             if (UnityEngine.PlayerPrefs.GetInt("Music") == 1)
-                ((UnityEngine.AudioSource)((UnityEngine.Component)this).GetComponent(typeof(UnityEngine.AudioSource))).Play();
+                GetComponent<UnityEngine.AudioSource>().Play();
             else
-                ((UnityEngine.AudioSource)((UnityEngine.Component)this).GetComponent(typeof(UnityEngine.AudioSource))).Stop();
+                GetComponent<UnityEngine.AudioSource>().Stop();
         }
     }
 
@@ -47,16 +47,16 @@ public class MusicController2 : UnityEngine.MonoBehaviour
         if (is_stage_1_sound)
         {
             if (UnityEngine.PlayerPrefs.GetInt("Music") == 1)
-                ((UnityEngine.AudioSource)((UnityEngine.Component)this).GetComponent(typeof(UnityEngine.AudioSource))).Play();
+                GetComponent<UnityEngine.AudioSource>().Play();
             else
-                ((UnityEngine.AudioSource)((UnityEngine.Component)this).GetComponent(typeof(UnityEngine.AudioSource))).Stop();
+                GetComponent<UnityEngine.AudioSource>().Stop();
         }
         else
         {
             if (UnityEngine.PlayerPrefs.GetInt("Music") == 1)
-                ((UnityEngine.AudioSource)((UnityEngine.Component)this).GetComponent(typeof(UnityEngine.AudioSource))).Play();
+                GetComponent<UnityEngine.AudioSource>().Play();
             else
-                ((UnityEngine.AudioSource)((UnityEngine.Component)this).GetComponent(typeof(UnityEngine.AudioSource))).Stop();
+                GetComponent<UnityEngine.AudioSource>().Stop();
         }
     }
 
@@ -64,7 +64,7 @@ public class MusicController2 : UnityEngine.MonoBehaviour
     {
         // Stops only when the saved setting is 0; any other value leaves the music as it is.
         if (UnityEngine.PlayerPrefs.GetInt("Music") == 0)
-            ((UnityEngine.AudioSource)((UnityEngine.Component)this).GetComponent(typeof(UnityEngine.AudioSource))).Stop();
+            GetComponent<UnityEngine.AudioSource>().Stop();
     }
 
     public virtual void Main()

@@ -44,11 +44,7 @@ namespace UnityEngine
 		}
 		public T GetComponent<T>() where T : Component
 		{
-			return (T)GetComponent(typeof(T));
-		}
-		public Component GetComponent(Type type)
-		{
-			return components.Find(type.IsInstanceOfType);
+			return (T)components.Find(c => c is T);
 		}
 		public void SendMessage(string methodName)
 		{
@@ -65,10 +61,6 @@ namespace UnityEngine
 		public T GetComponent<T>() where T : Component
 		{
 			return gameObject.GetComponent<T>();
-		}
-		public Component GetComponent(Type type)
-		{
-			return gameObject.GetComponent(type);
 		}
 		internal void Call(string methodName)
 		{
