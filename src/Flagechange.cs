@@ -54,26 +54,26 @@ public class Flagechange : MonoBehaviour {
 
 	int tournamentoponent()
 	{
-		int tem = 0;
+		int opponent_no = 0;
 		int status = PlayerPrefs.GetInt("status_tounament");
 		Debug.Log("stat = "+status);
 		// Status 1 to 4 selects the stage key; any other status yields index 0.
 		switch(status)
 		{
 		case 1:
-			tem  = PlayerPrefs.GetInt("oponent__group1");
+			opponent_no  = PlayerPrefs.GetInt("oponent__group1");
 			break;
 		case 2:
-			tem  = PlayerPrefs.GetInt("oponent__group2");
+			opponent_no  = PlayerPrefs.GetInt("oponent__group2");
 			break;
 		case 3:
-			tem  = PlayerPrefs.GetInt("oponent__semifinal");
+			opponent_no  = PlayerPrefs.GetInt("oponent__semifinal");
 			break;
 		case 4:
-			tem  = PlayerPrefs.GetInt("oponent__final");
+			opponent_no  = PlayerPrefs.GetInt("oponent__final");
 			break;
 		}
-		Debug.Log("oppenet = "+tem);
-		return tem;
+		Debug.Log("oppenet = "+opponent_no);
+		return opponent_no;
 	}
 }
