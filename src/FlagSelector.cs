@@ -377,11 +377,6 @@ public class FlagSelector : MonoBehaviour
 	/// </summary>
 	public bool IsMobile()
 	{
-		bool isMobile = (Application.platform == RuntimePlatform.IPhonePlayer);
-		if (!isMobile) 
-		{
-			isMobile = (Application.platform == RuntimePlatform.Android);
-		}
-		return isMobile;
+		return Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android;
      }
 }
